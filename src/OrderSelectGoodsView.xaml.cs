@@ -2,13 +2,112 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Frame.Model;
 using Business;
-using Business.Pages;
-using Business.Component;
+using System.Linq;
 
 namespace Stock
 {    
     public partial class OrderSelectGoodsView : Frame.BaseContentPage
     {
+        private readonly OrderSelectGoodsViewModel ViewModel = new OrderSelectGoodsViewModel();
+        private OrderSelectGoodsView thislayout;
+        private RelativeLayout backlayout;
+        private Frame.SearchView serchView;
+        private ScrollView goodstypeScroll;
+        private StackLayout GoodsTypeLayout;
+        private ListView lv_Goods;
+        private StackLayout goodslayout;
+        private Label txt_尚无;
+        private ListView goodslist;
+        private StackLayout transLayout;
+        private Button btn_购物车;
+        private BoxView animations;
+        private Frame.TopTitleButtonView TopTitleBtnView;
+
+        public OrderSelectGoodsView()
+        {
+            InitializeComponent();
+            goodstypeScroll.IsVisible = false;
+            BindingContext = ViewModel;
+        }
+
+        private void Button_Clicked(object sender, System.EventArgs e)
+        {
+            ViewModel.切换分类(goodstypeScroll, GoodsTypeLayout);
+        }
+
+        /// <summary>Clearing the search box shows all goods again.</summary>
+        private void SearchView_TextChanged(object sender, TextChangedEventArgs e)
+        {
+            if (string.IsNullOrEmpty(e.NewTextValue)) ViewModel.LoadGoods(false);
+        }
+
+        private void Lv_Goods_ItemAppearing(object sender, ItemVisibilityEventArgs e)
+        {
+            if (e.Item == ViewModel.Goods.LastOrDefault()) ViewModel.LoadGoods(true);
+        }
+
+        private void lv_Goods_ItemSelected(object sender, SelectedItemChangedEventArgs e)
+        {
+            if (!(e.SelectedItem is GoodsInfo goods)) return;
+            ViewModel.AddGoods(goods);
+            lv_Goods.SelectedItem = null;
+        }
+
+        private void TransLayout_Click(object sender, System.EventArgs e)
+        {
+            goodslayout.IsVisible = transLayout.IsVisible = goodslist.IsVisible = false;
+        }
+
+        private void TapGestureRecognizer_Tapped(object sender, System.EventArgs e)
+        {
+            goodslayout.IsVisible = transLayout.IsVisible = goodslist.IsVisible = !goodslayout.IsVisible;
+        }
+
+        private void Entry_TextChanged(object sender, TextChangedEventArgs e)
+        {
+            ViewModel.重新计算();
+        }
+
+        private void MenuItem_删除商品行_Clicked(object sender, System.EventArgs e)
+        {
+            ViewModel.Delete((System.Guid)((MenuItem)sender).CommandParameter);
+        }
+
+        private void ListViewDeleteBtn_click(System.Guid guid)
+        {
+            ViewModel.Delete(guid);
+        }
+
+        /// <summary>Makes the goods row.</summary>
+        private class jf
+        {
+            public OrderSelectGoodsView root;
+            public object[] parentValues;
+
+            public object LoadDataTemplate()
+            {
+                var name = new Label { TextColor = Color.Black };
+                name.SetBinding(Label.TextProperty, new Binding("goodsname"));
+                var spec = new Label { TextColor = Color.Gray };
+                spec.SetBinding(Label.TextProperty, new Binding("规格", stringFormat: "规格:{0}"));
+                var price = new Label { TextColor = Color.Red };
+                price.SetBinding(Label.TextProperty, new Binding("price", stringFormat: "售价:{0:0.##}"));
+                return new ViewCell { View = new StackLayout { Margin = new Thickness(15, 0), Children = { name, spec, price } } };
+            }
+        }
+
+        /// <summary>Makes the cart row from the page's LoadDataTemplate.</summary>
+        private class jg
+        {
+            public OrderSelectGoodsView root;
+            public object[] parentValues;
+
+            public object LoadDataTemplate()
+            {
+                return root.LoadDataTemplate().CreateContent();
+            }
+        }
+
         /// <summary>
         /// Casts with no check, so the key must exist in app resources and hold a T, else lookup or
         /// cast throws.
@@ -253,7 +352,7 @@ namespace Stock
             bottomBar.Children.Add(btnConfirm);
             mainGrid.Children.Add(bottomBar);
 
-            backlayout.Children.Add(mainGrid);
+            backlayout.Children.Add(mainGrid, Constraint.Constant(0));
 
             animations = new BoxView
             {

@@ -1,0 +1,10 @@
+namespace Stock
+{
+    public partial class AboutView
+    {
+        public AboutView()
+        {
+            InitializeComponent();
+        }
+    }
+}

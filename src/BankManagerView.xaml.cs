@@ -1,0 +1,10 @@
+namespace Stock
+{
+    public partial class BankManagerView
+    {
+        public BankManagerView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Stock
+{
+    public partial class EditBankView
+    {
+        public EditBankView()
+        {
+            InitializeComponent();
+        }
+    }
+}

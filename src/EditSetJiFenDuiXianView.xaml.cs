@@ -1,0 +1,10 @@
+namespace Stock
+{
+    public partial class EditSetJiFenDuiXianView
+    {
+        public EditSetJiFenDuiXianView()
+        {
+            InitializeComponent();
+        }
+    }
+}

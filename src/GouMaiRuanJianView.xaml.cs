@@ -1,0 +1,10 @@
+namespace Stock
+{
+    public partial class GouMaiRuanJianView
+    {
+        public GouMaiRuanJianView()
+        {
+            InitializeComponent();
+        }
+    }
+}
