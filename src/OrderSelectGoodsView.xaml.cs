@@ -2,7 +2,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Frame.Model;
 using Business;
-using System.Linq;
 
 namespace Stock
 {    
@@ -35,15 +34,14 @@ namespace Stock
             ViewModel.切换分类(goodstypeScroll, GoodsTypeLayout);
         }
 
-        /// <summary>Clearing the search box shows all goods again.</summary>
         private void SearchView_TextChanged(object sender, TextChangedEventArgs e)
         {
-            if (string.IsNullOrEmpty(e.NewTextValue)) ViewModel.LoadGoods(false);
+            ViewModel.SearchTextChanged(e.NewTextValue);
         }
 
         private void Lv_Goods_ItemAppearing(object sender, ItemVisibilityEventArgs e)
         {
-            if (e.Item == ViewModel.Goods.LastOrDefault()) ViewModel.LoadGoods(true);
+            ViewModel.GoodsAppearing(e.Item);
         }
 
         private void lv_Goods_ItemSelected(object sender, SelectedItemChangedEventArgs e)

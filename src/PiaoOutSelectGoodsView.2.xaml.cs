@@ -36,15 +36,14 @@ namespace Stock
             CurrentSelectedGoods.切换分类(goodstypeScroll, GoodsTypeLayout);
         }
 
-        /// <summary>Clearing the search box shows all goods again.</summary>
         private void SearchView_TextChanged(object sender, TextChangedEventArgs e)
         {
-            if (string.IsNullOrEmpty(e.NewTextValue)) RefreshGoodsFunc();
+            CurrentSelectedGoods.SearchTextChanged(e.NewTextValue);
         }
 
         private void Lv_Goods_ItemAppearing(object sender, ItemVisibilityEventArgs e)
         {
-            if (e.Item == CurrentSelectedGoods.Goods.LastOrDefault()) CurrentSelectedGoods.LoadGoods(true);
+            CurrentSelectedGoods.GoodsAppearing(e.Item);
         }
 
         /// <summary>Puts the goods into the bill, or adds 1 to its entry when it is there already.</summary>

@@ -51,6 +51,18 @@ namespace Stock
             Goods.AddRange(result.Result_Data);
         }
 
+        /// <summary>The next page loads when the last goods row appears.</summary>
+        public void GoodsAppearing(object item)
+        {
+            if (item == Goods.LastOrDefault()) LoadGoods(true);
+        }
+
+        /// <summary>Clearing the search box shows all goods again.</summary>
+        public void SearchTextChanged(string text)
+        {
+            if (string.IsNullOrEmpty(text)) LoadGoods(false);
+        }
+
         /// <summary>Shows or hides the category list; each category shown filters the goods when tapped.</summary>
         public void 切换分类(ScrollView goodstypeScroll, StackLayout GoodsTypeLayout)
         {
