@@ -41,7 +41,7 @@ namespace Stock
                     // A null or empty result leaves the list empty.
                     if (model.Result_Data != null && model.Result_Data.Count > 0)
                     {
-                        ToolHepler.AddRange(FinanceZiChans, model.Result_Data);
+                        ToolHelper.AddRange(FinanceZiChans, model.Result_Data);
                     }
 
                 });

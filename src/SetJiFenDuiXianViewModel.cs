@@ -42,7 +42,7 @@ namespace Stock
                         // so bindings to SetJiFens keep working.
                         if (result1.Result_Data.Count > 0)
                         {
-                            Frame.ToolHepler.AddRange(SetJiFens, result1.Result_Data);
+                            Frame.ToolHelper.AddRange(SetJiFens, result1.Result_Data);
                         }
                     }
 

@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 
 namespace Frame
 {
-    public static class ToolHepler
+    public static class ToolHelper
     {
         public static void AddRange<T>(this ObservableCollection<T> collection, IEnumerable<T> items)
         {
