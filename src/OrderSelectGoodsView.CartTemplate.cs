@@ -22,11 +22,11 @@ namespace Stock
 			// control is fresh, never shared between rows.
 			DataTemplate lv_info = new DataTemplate(() =>
 			{
-				var swipAction = new MenuItem() { StyleId = "MenuItem_删除商品行", Text = "删除商品行" };
+				var swipeAction = new MenuItem() { StyleId = "MenuItem_删除商品行", Text = "删除商品行" };
 				// The menu item passes the line's Guid as its command parameter, so the delete
 				// handler can find the line without relying on which row is selected.
-				swipAction.SetBinding(MenuItem.CommandParameterProperty, new Binding("Guid"));
-				swipAction.Clicked += MenuItem_删除商品行_Clicked;
+				swipeAction.SetBinding(MenuItem.CommandParameterProperty, new Binding("Guid"));
+				swipeAction.Clicked += MenuItem_删除商品行_Clicked;
 
 				var row1_L1 = new Label() { FontSize = 12 };
 				row1_L1.SetBinding(Label.TextProperty, "品名");
@@ -116,7 +116,7 @@ namespace Stock
 
 
 				var viewcell = new ViewCell();
-				viewcell.ContextActions.Add(swipAction);
+				viewcell.ContextActions.Add(swipeAction);
 				viewcell.View = grid;
 
 

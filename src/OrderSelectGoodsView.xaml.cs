@@ -10,7 +10,7 @@ namespace Stock
         private readonly OrderSelectGoodsViewModel ViewModel = new OrderSelectGoodsViewModel();
         private OrderSelectGoodsView thislayout;
         private RelativeLayout backlayout;
-        private Frame.SearchView serchView;
+        private Frame.SearchView searchView;
         private ScrollView goodstypeScroll;
         private StackLayout GoodsTypeLayout;
         private ListView lv_Goods;
@@ -77,10 +77,9 @@ namespace Stock
         }
 
         /// <summary>Makes the goods row.</summary>
-        private class jf
+        private class GoodsTemplateLoader
         {
             public OrderSelectGoodsView root;
-            public object[] parentValues;
 
             public object LoadDataTemplate()
             {
@@ -95,10 +94,9 @@ namespace Stock
         }
 
         /// <summary>Makes the cart row from the page's LoadDataTemplate.</summary>
-        private class jg
+        private class CartTemplateLoader
         {
             public OrderSelectGoodsView root;
-            public object[] parentValues;
 
             public object LoadDataTemplate()
             {
@@ -128,9 +126,8 @@ namespace Stock
             {
                 Setters = { new Setter { Property = Label.FontSizeProperty, Value = 14d } }
             });
-            var goodsTemplateLoader = new jf { root = this };
+            var goodsTemplateLoader = new GoodsTemplateLoader { root = this };
             var goodsTemplate = new DataTemplate(goodsTemplateLoader.LoadDataTemplate);
-            goodsTemplateLoader.parentValues = new object[] { goodsTemplate, Resources, this };
             Resources.Add("Goods_ListTemplate", goodsTemplate);
 
             var rootLayout = new RelativeLayout();
@@ -163,12 +160,12 @@ namespace Stock
             };
             btnCategory.Clicked += Button_Clicked;
             searchBar.Children.Add(btnCategory);
-            serchView = new Frame.SearchView();
-            serchView.SetBinding(Frame.SearchView.SearchCommandProperty, "RefreshGoods_Command");
-            serchView.SetBinding(Frame.SearchView.TextValueProperty, "pinYiMa", BindingMode.TwoWay);
-            serchView.HorizontalOptions = LayoutOptions.FillAndExpand;
-            serchView.TextChanged += SearchView_TextChanged;
-            searchBar.Children.Add(serchView);
+            searchView = new Frame.SearchView();
+            searchView.SetBinding(Frame.SearchView.SearchCommandProperty, "RefreshGoods_Command");
+            searchView.SetBinding(Frame.SearchView.TextValueProperty, "pinYiMa", BindingMode.TwoWay);
+            searchView.HorizontalOptions = LayoutOptions.FillAndExpand;
+            searchView.TextChanged += SearchView_TextChanged;
+            searchBar.Children.Add(searchView);
             mainGrid.Children.Add(searchBar);
 
             // Categories and goods
@@ -257,9 +254,8 @@ namespace Stock
                 RowHeight = 65
             };
             goodslist.SetBinding(ListView.ItemsSourceProperty, "ZhangOutOrders");
-            var cartTemplateLoader = new jg { root = this };
+            var cartTemplateLoader = new CartTemplateLoader { root = this };
             var cartTemplate = new DataTemplate(cartTemplateLoader.LoadDataTemplate);
-            cartTemplateLoader.parentValues = new object[] { cartTemplate, goodslist, cartPanel, goodslayout, mainGrid, backlayout, rootLayout, this };
             goodslist.ItemTemplate = cartTemplate;
             cartPanel.Children.Add(goodslist);
             goodslayout.Children.Add(cartPanel);
