@@ -26,7 +26,7 @@ namespace Stock
             CurrentSelectedGoods.LoadGoods(false);
         }
 
-        public void ConfrimComFunc()
+        public void ConfirmFunc()
         {
             CurrentSelectedGoods.选好了(CurrentSelectedGoods.ZhangOuts.ToList());
         }

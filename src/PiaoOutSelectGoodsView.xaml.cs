@@ -32,7 +32,7 @@ namespace Stock
             }
 
             RefreshGoods_Command = new Command(RefreshGoodsFunc);
-            Confirm_Command = new Command(ConfrimComFunc);
+            Confirm_Command = new Command(ConfirmFunc);
         }
     }
 }
