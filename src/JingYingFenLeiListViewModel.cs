@@ -61,7 +61,7 @@ namespace Stock
             if (obj == null) return;
             JYFLtype =(JingYingFenLeiType ) obj;
             do_注册消息订阅();
-            var result = Biz_所有业务.finance_资金管理.Query_经营分类((JingYingFenLeiType)obj,"");
+            var result = Biz_所有业务.finance_资金管理.Query_经营分类(JYFLtype,"");
             // On a query error the list is left unset and only the message is shown.
             if (!string.IsNullOrEmpty(result.ErrorMessage))
             {

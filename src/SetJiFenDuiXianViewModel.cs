@@ -28,21 +28,21 @@ namespace Stock
                     SetJiFens.Clear();
 
                     // An empty string is passed as the query argument to Query_JiFen.
-                    var result1 = Business.Biz_所有业务.libOut_查询.Query_JiFen("");
+                    var result = Business.Biz_所有业务.libOut_查询.Query_JiFen("");
 
-                    if (!string.IsNullOrEmpty(result1.ErrorMessage))
+                    if (!string.IsNullOrEmpty(result.ErrorMessage))
                     {
-                        base.Toast(result1.ErrorMessage);
+                        base.Toast(result.ErrorMessage);
                         return;
                     }
 
-                    if (result1.Result_Data != null)
+                    if (result.Result_Data != null)
                     {
                         // Rows are appended into the existing collection instead of replacing it,
                         // so bindings to SetJiFens keep working.
-                        if (result1.Result_Data.Count > 0)
+                        if (result.Result_Data.Count > 0)
                         {
-                            Frame.ToolHelper.AddRange(SetJiFens, result1.Result_Data);
+                            Frame.ToolHelper.AddRange(SetJiFens, result.Result_Data);
                         }
                     }
 
