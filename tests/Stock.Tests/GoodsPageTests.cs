@@ -132,9 +132,9 @@ namespace Stock.Tests
             OpenMenu("票据选择商品");
             var page = (PiaoOutSelectGoodsView)Top;
             var goods = page.FindByName<ListView>("lv_Goods");
-            Assert.Equal(20, page.CurrentSelectedGoods.Goods.Count);
+            Assert.Equal(Biz_所有业务.每页商品数, page.CurrentSelectedGoods.Goods.Count);
 
-            ((IListViewController)goods).SendCellAppearing(Row(goods, 19));
+            ((IListViewController)goods).SendCellAppearing(Row(goods, Biz_所有业务.每页商品数 - 1));
             Assert.Equal(25, page.CurrentSelectedGoods.Goods.Count);
             ((IListViewController)goods).SendCellAppearing(Row(goods, 24));
 
