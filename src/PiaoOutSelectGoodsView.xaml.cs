@@ -28,7 +28,7 @@ namespace Stock
                 Goodsdic = new Dictionary<string, List<Data_QuoteBillEntry>>();
                 // Goodsdic was just created empty, so flattening its lists leaves the cart
                 // collection empty.
-                CurrentSelectedGoods.ZhangOuts = new ObservableCollection<Data_QuoteBillEntry>(Goodsdic.Values.SelectMany(p => p).ToList());
+                CurrentSelectedGoods.ZhangOuts = new ObservableCollection<Data_QuoteBillEntry>(Goodsdic.Values.SelectMany(p => p));
             }
 
             RefreshGoods_Command = new Command(RefreshGoodsFunc);
